@@ -324,7 +324,8 @@ public class GameController : MonoBehaviour {
 			//Select new platform for next level
 			SpawnNewPlatform = true;
 			
-			//Show target bar
+			//Show target bar, arrows from the left
+			ResetTargetBar();
 			ShowTargetBar = true;
 			
 			//wait to launch player to explosion cloud
@@ -531,8 +532,7 @@ public class GameController : MonoBehaviour {
 				} while(pos_03 > pos_01 - 2f && pos_03 < pos_01 + 2f);
 			} while(pos_03 > pos_02 - 2f && pos_03 < pos_02 + 2f);
 			
-			// This coin is positioned in world space, while the other two use local position.
-			coin_collidier_03.transform.position = new Vector3 (pos_03, 12f, 4f);;
+			coin_collidier_03.transform.localPosition = new Vector3 (pos_03, 12f, 4f);;
 			coinController03.IsRunning = true;
 		}
 	}

@@ -137,8 +137,7 @@ public class GameOverController : MonoBehaviour {
 
 	IEnumerator SwitchToGameScene(float waitSeconds){
 		animatorFadePanel.SetBool ("Fade", true);
-		// Waits a fixed 0.1 s. The waitSeconds argument is not used.
-		yield return new WaitForSeconds (0.1f);
+		yield return new WaitForSeconds (waitSeconds);
 		Application.LoadLevel ("Game");
 	}
 

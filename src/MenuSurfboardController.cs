@@ -26,6 +26,12 @@ public class MenuSurfboardController : MonoBehaviour
     {
         gameController = gameControllerObject.GetComponent<MenuGameController>(); //GameController - Game behevior
         gameStartController = uiContainer.GetComponent<MenuGameStartController>(); //StartButton - AddListener to StartButon and launch game.
+
+        // How-to-play was opened before, so the guidance arrow is no longer needed.
+        if (PlayerPrefs.GetInt("HowToPlay", 1) == 0)
+        {
+            redArrow.SetActive(false);
+        }
     }
 
     // Update is called once per frame
