@@ -100,7 +100,7 @@ namespace UnityEngine
             {
                 if (routine.due <= frame) Advance(routine);
             }
-            foreach (var gameObject in doomed.Where(o => !o.destroyed).ToList())
+            foreach (var gameObject in doomed.Where(o => !o.destroyed).Distinct().ToList())
             {
                 Remove(gameObject);
                 Print(gameObject.name + ": destroyed");
