@@ -112,6 +112,11 @@ public class GameOverController : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy(){
+		interstitial.AdClosed -= HandleAdClosed;
+		interstitial.Destroy ();
+	}
+
 	private void RequestInterstitial()
 	{
 		string adUnitID = "ca-app-pub-0000000000000000/0000000000";

@@ -47,6 +47,11 @@ namespace GoogleMobileAds.Api
             client.ShowInterstitial();
         }
 
+        public void Destroy()
+        {
+            client.DestroyInterstitial();
+        }
+
         void IAdListener.FireAdLoaded() { }
 
         void IAdListener.FireAdFailedToLoad(string message) { }

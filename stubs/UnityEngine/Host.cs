@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop, not the engine: frames of Time.deltaTime, the
-// behaviours' Start, Update, FixedUpdate and OnTriggerExit2D, coroutines, a 2D physics step with
-// box triggers, one-frame touches, scene loading, and a log of each change a player would see.
+// behaviours' Start, Update, FixedUpdate, OnTriggerExit2D and OnDestroy, coroutines, a 2D physics
+// step with box triggers, one-frame touches, scene loading, and a log of each change a player would see.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -219,6 +219,14 @@ namespace UnityEngine
 
         static void Remove(GameObject gameObject)
         {
+            foreach (var behaviour in gameObject.components.OfType<MonoBehaviour>().ToList())
+            {
+                if (started.Remove(behaviour))
+                {
+                    behaviour.GetType().GetMethod("OnDestroy", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                        ?.Invoke(behaviour, null);
+                }
+            }
             gameObject.destroyed = true;
             objects.Remove(gameObject);
             foreach (var child in gameObject.transform.children) Remove(child.gameObject);
