@@ -204,6 +204,11 @@ namespace UnityEngine
         static void Send(MonoBehaviour behaviour, string message, params object[] args)
         {
             if (!behaviour.gameObject.activeInHierarchy || behaviour.gameObject.destroyed) return;
+            Call(behaviour, message, args);
+        }
+
+        static void Call(MonoBehaviour behaviour, string message, params object[] args)
+        {
             behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?.Invoke(behaviour, args);
         }
@@ -221,11 +226,7 @@ namespace UnityEngine
         {
             foreach (var behaviour in gameObject.components.OfType<MonoBehaviour>().ToList())
             {
-                if (started.Remove(behaviour))
-                {
-                    behaviour.GetType().GetMethod("OnDestroy", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                        ?.Invoke(behaviour, null);
-                }
+                if (started.Remove(behaviour)) Call(behaviour, "OnDestroy");
             }
             gameObject.destroyed = true;
             objects.Remove(gameObject);
