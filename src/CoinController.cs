@@ -124,7 +124,7 @@ public class CoinController : MonoBehaviour
                 {
                     // A zero-direction ray returns the collider under the touch point. Only the
                     // first touch is checked.
-                    RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Vector2.zero);
+                    RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Vector2.zero);
                     // The hit only has to share this object's tag.
                     if (hit.collider != null && hit.collider.CompareTag(gameObject.tag))
                     {

@@ -57,7 +57,7 @@ public class TargetBarController : MonoBehaviour {
 	}
 
 	private bool IsCoinTouched(){
-		RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Vector2.zero);
+		RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Vector2.zero);
 		return hit.collider != null && hit.collider.GetComponent<CoinController>() != null;
 	}
 
